@@ -1,0 +1,4 @@
+namespace AutoMate.Plugins.Multimedia.Activities.Speech
+{
+    public class TextToSpeakActivity { }
+}

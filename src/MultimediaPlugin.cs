@@ -1,0 +1,4 @@
+namespace AutoMate.Plugins.Multimedia
+{
+    public class MultimediaPlugin { }
+}
