@@ -18,12 +18,12 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
             //always being cast to your activity's binder type (the same name as you activity (i.e., FooactivityBinder)
             var binder = (CDPlayerBinder)args.Binder;
 
-            var resultstringfile = binder.RCDRom;
+            var drive = binder.RCDRom;
             var track= binder.CDTrack;
 
             // The drive is selected before the try block, so a failure here is not turned into the
             // CD access error.
-            CDClient.setDrive(resultstringfile);
+            CDClient.setDrive(drive);
 
             try
             {
@@ -46,7 +46,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                 }
                 else if (binder.Play)
                 {
-                    Log(R.Activityplay, resultstringfile);
+                    Log(R.Activityplay, drive);
                     
                     // With wait set, the play call is the blocking variant; otherwise it returns
                     // once playback starts.
@@ -61,7 +61,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                 }
                 else if (binder.PlayTrack)
                 {
-                    Log(R.Activityplaytrack, track,resultstringfile); 
+                    Log(R.Activityplaytrack, track, drive); 
 
                     if (binder.CDWait)
                     {
@@ -74,49 +74,43 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                 }
                 else if (binder.Pause)
                 {
-                    Log(R.Activitypause, resultstringfile);
+                    Log(R.Activitypause, drive);
                     CDClient.pause();
                 }
                 else if (binder.Resume)
                 {
-                    Log(R.Activityresume, resultstringfile);
+                    Log(R.Activityresume, drive);
                     CDClient.resume();
                 }
                 else if (binder.Forward)
                 {
-                    int track1;
-                    string currenttrack;
                     // The status string is parsed as the current track number; a non-numeric value
                     // throws and ends as the CD access error.
-                    currenttrack = CDClient.currentstatus();
-                    track1 = Convert.ToInt32(currenttrack);
-                    track1++;
+                    int newTrack = Convert.ToInt32(CDClient.currentstatus());
+                    newTrack++;
                     // Forward stops at the last track, e.g. track 12 of 12 replays track 12.
-                    if (track1 > Convert.ToInt32(CDClient.totalTracks()))
+                    if (newTrack > Convert.ToInt32(CDClient.totalTracks()))
                     {
-                        track1 = Convert.ToInt32(CDClient.totalTracks());
+                        newTrack = Convert.ToInt32(CDClient.totalTracks());
                     }
-                    Log(R.Activityforwardtrack,track1);
-                    Log(R.Activityforwardtracklength, CDClient.lengthTrack(track1.ToString()));
-                    CDClient.play(track1.ToString());
+                    Log(R.Activityforwardtrack, newTrack);
+                    Log(R.Activityforwardtracklength, CDClient.lengthTrack(newTrack.ToString()));
+                    CDClient.play(newTrack.ToString());
                 }
                 else if (binder.Backward)
                 {
 
-                    int track2;
-                    string currenttrack1;
-                    currenttrack1 = CDClient.currentstatus();
                     // Backward stops at track 1, e.g. track 1 replays track 1.
-                    track2 = Convert.ToInt16(currenttrack1);
-                    track2--;
-                    if (track2 < 1)
+                    int newTrack = Convert.ToInt32(CDClient.currentstatus());
+                    newTrack--;
+                    if (newTrack < 1)
                     {
-                        track2 = 1;
+                        newTrack = 1;
                     }
                     // Backward logs with the forward messages.
-                    Log(R.Activityforwardtrack, track2);
-                    Log(R.Activityforwardtracklength, CDClient.lengthTrack(track2.ToString()));
-                    CDClient.play(track2.ToString());
+                    Log(R.Activityforwardtrack, newTrack);
+                    Log(R.Activityforwardtracklength, CDClient.lengthTrack(newTrack.ToString()));
+                    CDClient.play(newTrack.ToString());
                 }
             }
             catch (AmAbortException)
