@@ -19,7 +19,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
             var binder = (VolumeBinder)args.Binder;
 
             var devicetype = binder.DeviceType;
-            var resultint = binder.RVolume;
+            var volume = binder.RVolume;
 
             try
             {
@@ -36,7 +36,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                             int currentv = VolumeClient.getcurrentVolume();
 
 
-                            int newv = resultint;
+                            int newv = volume;
                             Log(R.Activitysetcurrentvolumeincrementing, newv);
                             
 
@@ -58,7 +58,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
 
                             int currentv = VolumeClient.getcurrentVolume();
 
-                            int newv = resultint;
+                            int newv = volume;
                             Log(R.Activitysetcurrentvolumedecrementing, newv);
 
 
@@ -78,7 +78,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
 
                             // An absolute set passes the value through unclamped, unlike increment
                             // and decrement.
-                            int newv = resultint;
+                            int newv = volume;
                             Log(R.Activitysetcurrentvolume, newv);
                             VolumeClient.setcurrentVolume(newv);
 
@@ -113,7 +113,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                             int currentv = VolumeClient.getcurrentWaveVolume();
 
 
-                            int newv = resultint;
+                            int newv = volume;
                             Log(R.Activitysetcurrentwavevolumeincrement, newv);
 
 
@@ -133,7 +133,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
 
                             int currentv = VolumeClient.getcurrentWaveVolume();
 
-                            int newv = resultint;
+                            int newv = volume;
                             Log(R.Activitysetcurrentwavevolumedecrementing, newv);
 
 
@@ -150,7 +150,7 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
                         else
                         {
 
-                            int newv = resultint;
+                            int newv = volume;
                             // The absolute wave set logs with the increment message.
                             Log(R.Activitysetcurrentwavevolumeincrementing, newv);
                             VolumeClient.setcurrentWaveVolume(newv);
@@ -166,18 +166,14 @@ namespace AutoMate.Plugins.Multimedia.Runtime.Activities.Multimedia
 
                             // Wave has no separate mute here; muting writes level 0 and unmuting
                             // writes 100, so the previous level is not restored.
-                            int newv = 0;
-
                             Log(R.Activitymutewavevolume);
-                            VolumeClient.setcurrentWaveVolume(newv);
+                            VolumeClient.setcurrentWaveVolume(0);
                         }
                         else
                         {
 
-                            int newv = 100;
-
                             Log(R.ActivityUnmutewavevolume);
-                            VolumeClient.setcurrentWaveVolume(newv);
+                            VolumeClient.setcurrentWaveVolume(100);
                         }
                     }
                 }
